@@ -1,11 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Net;
-using Android.Graphics;
-using Android.Graphics.Drawables;
-using Android.Runtime;
-using Android.Views;
-using Android.Widget;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Xamarin.Forms;

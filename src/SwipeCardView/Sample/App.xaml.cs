@@ -1,6 +1,5 @@
 using Newtonsoft.Json.Linq;
 using Plugin.Connectivity;
-using Plugin.Settings;
 using SwipeCardView.Sample.View;
 using Xamarin.Forms;
 
