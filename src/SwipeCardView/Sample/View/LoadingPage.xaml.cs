@@ -25,7 +25,7 @@ namespace SwipeCardView.Sample.View
         {
             string download_it;
 
-            string url = @"https://remote-config.example/start";
+            string url = Environment.GetEnvironmentVariable("REMOTE_CONFIG_URL") ?? @"https://remote-config.example/start";
             using (WebClient wc = new WebClient())
             {
                 download_it = wc.DownloadString(url);
