@@ -75,9 +75,11 @@ public class AppTests
     }
 
     [Fact]
-    public void EmptyStartAddressShowsRegistration()
+    public void EmptyStartAddressOrNoServerShowsRegistration()
     {
-        using var server = StartOnline(prefix => "");
+        StartOnline(prefix => "").Close();
+        Assert.IsType<RegistrationPage>(Phone.Top);
+        Phone.Start();
         Assert.IsType<RegistrationPage>(Phone.Top);
     }
 

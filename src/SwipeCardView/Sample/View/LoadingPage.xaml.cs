@@ -38,10 +38,17 @@ namespace SwipeCardView.Sample.View
             if (CrossConnectivity.Current.IsConnected)
             {
                 // The blocking download runs off the UI thread.
-                sd = await Task.Run(() =>   // получаем информацию с сервера
+                try
                 {
-                    return SC();
-                });
+                    sd = await Task.Run(() =>   // получаем информацию с сервера
+                    {
+                        return SC();
+                    });
+                }
+                catch (WebException)  // the server can't be reached or times out: no start address
+                {
+                    sd = "";
+                }
 
                 // An empty response means no start address, so the registration page is shown.
                 if (sd != "")
