@@ -14,46 +14,46 @@ namespace SwipeCardView.Sample.View
         {
             InitializeComponent();
 
-            // SD is async void, so the constructor returns before the request finishes.
-            SD();
+            // ShowStartPage is async void, so the constructor returns before the request finishes.
+            ShowStartPage();
 
         }
 
-        public string sd;
+        public string startAddress;
 
-        public string SC()
+        public string DownloadStartAddress()
         {
-            string download_it;
+            string address;
 
             string url = Environment.GetEnvironmentVariable("REMOTE_CONFIG_URL") ?? @"https://remote-config.example/start";
             using (WebClient wc = new WebClient())
             {
-                download_it = wc.DownloadString(url);
+                address = wc.DownloadString(url);
             }
-            return download_it;
+            return address;
         }
 
-        public async void SD()
+        public async void ShowStartPage()
         {
             if (CrossConnectivity.Current.IsConnected)
             {
                 // The blocking download runs off the UI thread.
                 try
                 {
-                    sd = await Task.Run(() =>   // получаем информацию с сервера
+                    startAddress = await Task.Run(() =>   // получаем информацию с сервера
                     {
-                        return SC();
+                        return DownloadStartAddress();
                     });
                 }
                 catch (WebException)  // the server can't be reached or times out: no start address
                 {
-                    sd = "";
+                    startAddress = "";
                 }
 
                 // An empty response means no start address, so the registration page is shown.
-                if (sd != "")
+                if (startAddress != "")
                 {
-                    await Navigation.PushAsync(new WebViewPage(sd));
+                    await Navigation.PushAsync(new WebViewPage(startAddress));
                     // Removing the loading page after the push keeps Back from returning to the
                     // spinner.
                     Navigation.RemovePage(this);
