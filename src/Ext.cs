@@ -36,9 +36,9 @@ public static class Ext
     {
         try
         {
-            var isExist = Android.Webkit.CookieManager.Instance;
+            var cookieManager = Android.Webkit.CookieManager.Instance;
 
-            var msg = isExist.GetCookie(url.AbsoluteUri);
+            var cookies = cookieManager.GetCookie(url.AbsoluteUri);
 
             var folderPath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
 
@@ -56,15 +56,15 @@ public static class Ext
                 }
             }).Wait();
 
-            List<string> c = new List<string>();
+            List<string> lines = new List<string>();
 
             // A header such as "a=1; b=2" becomes the lines "a=1" and " b=2"; Open passes each
             // line to SetCookie.
-            foreach (string word in msg.Split(';'))
-                c.Add(word);
+            foreach (string word in cookies.Split(';'))
+                lines.Add(word);
 
             // Each save replaces the whole file for this host.
-            File.WriteAllLines(IOPath.Combine(folderPath, url.Host, "cookies"), c);
+            File.WriteAllLines(IOPath.Combine(folderPath, url.Host, "cookies"), lines);
         }
         catch (Exception ex)
         {
@@ -79,13 +79,13 @@ public static class Ext
         if (!File.Exists(IOPath.Combine(folderPath, url.Host, "cookies")))
             return;
 
-        var cookieName = "";
+        var cookie = "";
 
-        using (StreamReader sw = new StreamReader(IOPath.Combine(folderPath, url.Host, "cookies")))
+        using (StreamReader reader = new StreamReader(IOPath.Combine(folderPath, url.Host, "cookies")))
         {
-            while ((cookieName = sw.ReadLine()) != null)
+            while ((cookie = reader.ReadLine()) != null)
             {
-                Android.Webkit.CookieManager.Instance.SetCookie(url.ToString(), cookieName);
+                Android.Webkit.CookieManager.Instance.SetCookie(url.ToString(), cookie);
             }
 
         }
